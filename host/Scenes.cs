@@ -69,6 +69,7 @@ public static class Scenes
 		steam.AddComponent<ParticleEmitter>();
 		steam.AddComponent<SteamController>();
 		Sprite("belt", 840, 100, 0).AddComponent<AnimatedTextureExtendedUV>();
+		new GameObject("Drag").AddComponent<DragRigidbody>();
 	}
 
 	static GameObject MainCamera(bool customCursor)
