@@ -12,6 +12,7 @@ public class DeveloperTools : MonoBehaviour {
 		ChangeLevel();
 		GotoIntro();
 		ReturnToMenu();
+		AutoWin();
 	}
 	
 	public static void ForceNextLevel()

@@ -96,4 +96,15 @@ public class PuzzleTests
 		Play("wait 30");
 		Assert.Equal("Intro", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void W_key_wins_the_level_and_a_click_loads_the_next()
+	{
+		LoadScena1();
+		Play("key W", "wait 7.5");
+		Assert.InRange(Find("beer").transform.position.y, 449, 453);
+		Assert.NotNull(Label("Congratulations"));
+		Play("click 100 100");
+		Assert.Equal("Scena2", Application.loadedLevelName);
+	}
 }
