@@ -2,39 +2,16 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
+using static SceneTests;
 
 // Scena1 of the start: piece1 at 300,800 belongs to lamp1 at 500,350, piece2 at 800,800 to lamp2 at
 // 1000,350 (screen pixels from the top left); lamps are 200 wide, percentCollider 75.
 public class PuzzleTests
 {
-	static string Play(params string[] commands)
-	{
-		return string.Concat(commands.Select(Program.Command));
-	}
-
-	static GameObject Find(string name)
-	{
-		return Engine.objects.First(o => o.name == name);
-	}
-
-	static string Label(string start)
-	{
-		return Engine.drawn.Where(d => d.text.StartsWith(start)).Select(d => d.text).FirstOrDefault();
-	}
-
-	static void LoadScena1()
-	{
-		Time.timeScale = 1;
-		Engine.held.Clear();
-		Program.Start(1680, 1050);
-		Engine.Load("Scena1");
-		Play("wait 0.1");
-	}
-
 	[Fact]
 	public void Dropping_its_own_piece_on_a_lamp_mounts_it()
 	{
-		LoadScena1();
+		Load("Scena1");
 		Play("drag 300 800 520 330");
 		GameObject piece = Find("piece1");
 		Assert.Equal(new Vector3(500, 700, 1), piece.transform.position);
@@ -49,7 +26,7 @@ public class PuzzleTests
 	[Fact]
 	public void Dragging_keeps_the_depth_and_the_last_piece_after_release()
 	{
-		LoadScena1();
+		Load("Scena1");
 		Play("drag 800 800 700 600");
 		Assert.Equal(new Vector3(700, 450, -1), Find("piece2").transform.position);
 		Assert.Equal(Find("piece2"), Object.FindObjectOfType<DragRigidbody>().lastPickedUpPuzzlePiece);
@@ -58,7 +35,7 @@ public class PuzzleTests
 	[Fact]
 	public void A_wrong_piece_flashes_and_a_piece_off_centre_is_ignored()
 	{
-		LoadScena1();
+		Load("Scena1");
 		Play("drag 800 800 500 350");
 		Material material = Find("piece2").renderer.material;
 		List<string> seen = new List<string>();
@@ -82,9 +59,9 @@ public class PuzzleTests
 	[Fact]
 	public void Mounting_the_last_piece_wins_the_level()
 	{
-		LoadScena1();
+		Load("Scena1");
 		Play("drag 300 800 500 350", "wait 2", "drag 800 800 1000 350");
-		string time = Label("0:0");
+		string time = Drawn("0:0").text;
 		Assert.True(Find("piece1").GetComponent<Animator>().enabled);
 		Assert.True(Find("piece2").GetComponent<Animator>().enabled);
 		Play("wait 3.5");
@@ -92,19 +69,19 @@ public class PuzzleTests
 		Play("wait 4");
 		Assert.InRange(Find("beer").transform.position.y, 449, 453);
 		Assert.InRange(Find("arrow").transform.eulerAngles.z, 279, 281);
-		Assert.Equal("Congratulations! You saved Brewery in: " + time, Label("Congratulations"));
+		Assert.Equal("Congratulations! You saved Brewery in: " + time, Drawn("Congratulations").text);
 		Play("wait 30");
-		Assert.Equal("Intro", Application.loadedLevelName);
+		Assert.Equal("Intro", Level);
 	}
 
 	[Fact]
 	public void W_key_wins_the_level_and_a_click_loads_the_next()
 	{
-		LoadScena1();
+		Load("Scena1");
 		Play("key W", "wait 7.5");
 		Assert.InRange(Find("beer").transform.position.y, 449, 453);
-		Assert.NotNull(Label("Congratulations"));
+		Assert.NotNull(Drawn("Congratulations"));
 		Play("click 100 100");
-		Assert.Equal("Scena2", Application.loadedLevelName);
+		Assert.Equal("Scena2", Level);
 	}
 }

@@ -6,7 +6,7 @@ using Xunit;
 // commands, on a 1680x1050 screen (16:9 area 1680x945, bars of 52.5 above and below).
 public class SceneTests
 {
-	static void Load(string scene)
+	internal static void Load(string scene)
 	{
 		Time.timeScale = 1;
 		Engine.quit = false;
@@ -19,25 +19,25 @@ public class SceneTests
 		Play("wait 0.1");
 	}
 
-	static string Play(params string[] commands)
+	internal static string Play(params string[] commands)
 	{
 		return string.Concat(commands.Select(Program.Command));
 	}
 
-	static string Level { get { return Application.loadedLevelName; } }
+	internal static string Level { get { return Application.loadedLevelName; } }
 
-	static Drawn Drawn(string text)
+	internal static Drawn Drawn(string text)
 	{
 		return Engine.drawn.FirstOrDefault(d => d.text.StartsWith(text));
 	}
 
-	static string ClickOn(string text)
+	internal static string ClickOn(string text)
 	{
 		Rect rect = Drawn(text).rect;
 		return "click " + (rect.x + rect.width / 2) + " " + (rect.y + rect.height / 2);
 	}
 
-	static GameObject Find(string name)
+	internal static GameObject Find(string name)
 	{
 		return Engine.objects.First(o => o.name == name);
 	}

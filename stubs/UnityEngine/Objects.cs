@@ -158,7 +158,7 @@ namespace UnityEngine
 		// One world unit is one screen pixel, looking along +z.
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(new Vector3(position.x, position.y, transform.position.z), new Vector3(0, 0, 1));
+			return new Ray(new Vector3(position.x, position.y, transform.position.z));
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)

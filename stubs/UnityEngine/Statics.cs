@@ -7,14 +7,14 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Space, Return, Escape,
+		Space, Return, Escape,
 		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Mouse0, Mouse1, Mouse2
+		Mouse0
 	}
 
 	public enum CursorMode
 	{
-		Auto, ForceSoftware
+		Auto
 	}
 
 	// Scaled by timeScale: at 0 they stand still.
@@ -127,8 +127,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The stand-in's rays run along +z: the hit is the nearest enabled collider whose box holds
-		// the ray's x and y.
+		// The hit is the nearest enabled collider whose box holds the ray's x and y.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();

@@ -116,15 +116,14 @@ namespace UnityEngine
 		}
 	}
 
+	// The stand-in's rays all run along +z.
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 
