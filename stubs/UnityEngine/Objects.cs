@@ -199,16 +199,15 @@ namespace UnityEngine
 		public Color color = new Color(1, 1, 1, 1);
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		public Vector2 mainTextureScale = new Vector2(1, 1);
 
 		public void SetTextureOffset(string propertyName, Vector2 offset)
 		{
 			mainTextureOffset = offset;
 		}
 
+		// Nothing is drawn, so the scale is not kept.
 		public void SetTextureScale(string propertyName, Vector2 scale)
 		{
-			mainTextureScale = scale;
 		}
 	}
 
