@@ -58,8 +58,7 @@ public class DeveloperTools : MonoBehaviour {
 	//Go to INTRO sequence
 	private void GotoIntro()
 	{
-		// GetKey is true every frame the key is held, not only on press.
-		if(Input.GetKey(KeyCode.I))
+		if(Input.GetKeyDown(KeyCode.I))
 		{	
 			Application.LoadLevel("Intro");
 		}	

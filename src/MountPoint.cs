@@ -170,12 +170,12 @@ public class MountPoint : MonoBehaviour
 	IEnumerator MarkWrongPuzzlePiece(GameObject puzzlePiece)
 	{		
 		isFlahsing = true;
-		// Accessing renderer.material gives the piece its own material instance, so only this
-		// piece flashes.
-		Material puzzlePieceMaterial = puzzlePiece.renderer.material;
+		// Accessing renderer.material gives this lamp its own material instance, so only this
+		// lamp flashes.
+		Material lampMaterial = renderer.material;
 		float flashingDelay = 0.075f;
 		
-		yield return StartCoroutine(FlashTextures(puzzlePieceMaterial, wrongTexture, correctTexture, flashingDelay));
+		yield return StartCoroutine(FlashTextures(lampMaterial, wrongTexture, correctTexture, flashingDelay));
 		
 		isFlahsing = false;
 	}

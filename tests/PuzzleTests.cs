@@ -37,7 +37,7 @@ public class PuzzleTests
 	{
 		Load("Scena1");
 		Play("drag 800 800 500 350");
-		Material material = Find("piece2").renderer.material;
+		Material material = Find("lamp1").renderer.material;
 		List<string> seen = new List<string>();
 		for(int frame = 0; frame < 20; frame++)
 		{
@@ -49,6 +49,7 @@ public class PuzzleTests
 		}
 		Assert.Equal(new[] { "lamp1_wrong", "lamp1_correct", "lamp1_wrong", "lamp1_correct", "lamp1_wrong", "lamp1_correct" }, seen);
 		Assert.NotNull(Find("piece2").rigidbody);
+		Assert.Equal("piece2", Find("piece2").renderer.material.mainTexture.name);
 		Assert.True(Find("lamp1").renderer.enabled);
 
 		Play("drag 300 800 590 350", "wait 0.5");
