@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Target for one puzzle piece: when the mouse is released and the last dragged piece is inside
-/// this trigger, the piece is either mounted here or flashed as wrong.
+/// this trigger, the piece is either mounted here or this lamp flashes as wrong.
 /// </summary>
 public class MountPoint : MonoBehaviour 
 {

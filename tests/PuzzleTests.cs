@@ -33,7 +33,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void A_wrong_piece_flashes_and_a_piece_off_centre_is_ignored()
+	public void A_wrong_piece_flashes_the_lamp_and_a_piece_off_centre_is_ignored()
 	{
 		Load("Scena1");
 		Play("drag 800 800 500 350");
