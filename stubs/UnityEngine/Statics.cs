@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Engine.mouse; } }
 		public static bool anyKeyDown { get { return Engine.held.Any(key => !Engine.wasHeld.Contains(key)); } }
 
-		public static bool GetKey(KeyCode key) { return Engine.held.Contains(key); }
+		static bool GetKey(KeyCode key) { return Engine.held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return GetKey(key) && !Engine.wasHeld.Contains(key); }
 		static bool GetKeyUp(KeyCode key) { return !GetKey(key) && Engine.wasHeld.Contains(key); }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
