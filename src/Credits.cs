@@ -24,9 +24,9 @@ public class Credits : MonoBehaviour {
 	bool oneSelect = true;
 	
 	void Start () {
-		MainCameraScript createTexture = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainCameraScript>();
-		blackBoxHeight = createTexture.heightBlackBox;
-		blackBoxWidth = createTexture.widthBlackBox;
+		MainCameraScript cameraScript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<MainCameraScript>();
+		blackBoxHeight = cameraScript.heightBlackBox;
+		blackBoxWidth = cameraScript.widthBlackBox;
 	}	
 
 	void Update () {
