@@ -50,7 +50,7 @@ public class Credits : MonoBehaviour {
 		// Anchored to the bottom edge of the 16:9 area: above the lower border bar with a 10 px
 		// gap.
 		Rect position = new Rect(Screen.width/2 - widthButton/2,Screen.height - blackBoxHeight - heightButton - 10,widthButton,heightButton);		
-		if(GUI.Button(position, menuOptions[0].ToString())){
+		if(GUI.Button(position, menuOptions[0])){
 			Application.LoadLevel("Menu");
 		}
 	}

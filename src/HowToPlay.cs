@@ -48,7 +48,7 @@ public class HowToPlay : MonoBehaviour {
 	void MenuKeys(){
 		// Sits 10 px above the lower border bar, so it stays inside the 16:9 area.
 		Rect position = new Rect(Screen.width/2 - widthButton/2,Screen.height - blackBoxHeight - heightButton - 10,widthButton,heightButton);		
-		if(GUI.Button(position, menuOptions[0].ToString())){
+		if(GUI.Button(position, menuOptions[0])){
 			Application.LoadLevel("Menu");
 		}
 	}

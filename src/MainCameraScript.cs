@@ -9,7 +9,7 @@ public class MainCameraScript : MonoBehaviour {
 		// Fits the camera viewport to a 16:9 area and records the black border sizes in pixels for
 		// the GUI scripts.
 		float targetaspect = 16.0f / 9.0f;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		// Below 1 the window is narrower than 16:9; e.g. 4:3 gives 1.333/1.778 = 0.75, so the view
 		// uses 75% of the height.
 		float scaleheight = windowaspect / targetaspect;

@@ -50,19 +50,19 @@ public class Menu : MonoBehaviour {
 		// The first button sits three button heights below the top border bar, and each next one
 		// two heights lower, leaving a gap of one height.
 		Rect position = new Rect(Screen.width/2 - widthButton/2,heightButton*3 + blackBoxHeight,widthButton,heightButton);		
-		if(GUI.Button(position, menuOptions[0].ToString())){
+		if(GUI.Button(position, menuOptions[0])){
 			Application.LoadLevel("Scena1");
 		}
 		position.y += heightButton*2;
-		if(GUI.Button(position, menuOptions[1].ToString())){
+		if(GUI.Button(position, menuOptions[1])){
 			Application.LoadLevel("HowToPlay");
 		}
 		position.y += heightButton*2; 
-		if(GUI.Button(position, menuOptions[2].ToString())){
+		if(GUI.Button(position, menuOptions[2])){
 			Application.LoadLevel("Credits");
 		}
 		position.y += heightButton*2;
-		if(GUI.Button(position, menuOptions[3].ToString())){
+		if(GUI.Button(position, menuOptions[3])){
 			// Application.Quit has no effect in the editor or web builds.
 			Application.Quit();
 		}

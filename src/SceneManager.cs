@@ -76,8 +76,8 @@ public class SceneManager : MonoBehaviour
 		blackBoxHeight = GetComponent<MainCameraScript>().heightBlackBox;
 
 		// The win label is a fixed share of the 16:9 area, set once at Start.
-		widthLabel = (Screen.width - blackBoxWidth*2)*0.53571427f*1f;
-		heightLabel = (Screen.height - blackBoxHeight*2)*0.33333334f*1f;
+		widthLabel = (Screen.width - blackBoxWidth*2)*0.53571427f;
+		heightLabel = (Screen.height - blackBoxHeight*2)*0.33333334f;
 
 		// The win count depends on every MountPoint in the scene at Start; points added later are
 		// neither counted nor subscribed.
