@@ -14,7 +14,7 @@ public class MountPoint : MonoBehaviour
 	public GameObject puzzle;
 
 	private bool puzzleMatched;	// Czy użytkownik "zamontował" już interesujący Cię puzzle? (Jeśli tak, nie będzie już reakcji na trafienie w ten punkt) 
-	private bool isFlahsing;	// Czy "miga" właśnie kawałek puzzli? 
+	private bool isFlashing;	// Czy "miga" właśnie kawałek puzzli? 
 	
 	private List<GameObject> objectsInTrigger;	// Wszystkie kawałki puzzli, które znajdują się w chwili obecnej w tym punkcie 
 	private DragRigidbody dragRigidbodyScript;	// Chwilowo przechowuje kawałek puzzli ostatnio przez użytkownika
@@ -118,9 +118,9 @@ public class MountPoint : MonoBehaviour
 		// Scales the offset by 100/percent before testing it against the full bounds; e.g. at 75%
 		// an offset of 0.75 units is tested as 1, so the centre must be within 75% of the
 		// half-extent.
-		Vector3 testPositon = (puzzleCenter - thisTransform.position)*100/percentCollider + thisTransform.position;
+		Vector3 testPosition = (puzzleCenter - thisTransform.position)*100/percentCollider + thisTransform.position;
 
-		if(thisColliderBounds.Contains(testPositon))
+		if(thisColliderBounds.Contains(testPosition))
 		{
 			puzzleInRange = true;
 		}
@@ -161,7 +161,7 @@ public class MountPoint : MonoBehaviour
 	void WrongPuzzlePieceMatchedHandler(GameObject puzzlePiece)
 	{
 		// While one flash is running, further wrong drops on this point are ignored.
-		if(!isFlahsing)
+		if(!isFlashing)
 		{
 			StartCoroutine(MarkWrongPuzzlePiece(puzzlePiece));
 		}
@@ -169,7 +169,7 @@ public class MountPoint : MonoBehaviour
 
 	IEnumerator MarkWrongPuzzlePiece(GameObject puzzlePiece)
 	{		
-		isFlahsing = true;
+		isFlashing = true;
 		// Accessing renderer.material gives this lamp its own material instance, so only this
 		// lamp flashes.
 		Material lampMaterial = renderer.material;
@@ -177,7 +177,7 @@ public class MountPoint : MonoBehaviour
 		
 		yield return StartCoroutine(FlashTextures(lampMaterial, wrongTexture, correctTexture, flashingDelay));
 		
-		isFlahsing = false;
+		isFlashing = false;
 	}
 	
 	// Lights for 3 times 
@@ -203,11 +203,11 @@ public class MountPoint : MonoBehaviour
 	
 	Color GetFlashColor(Color originalColor)
 	{
-		float lightStrenth = 0.2f;
+		float lightStrength = 0.2f;
 		
-		originalColor.g += lightStrenth;
-		originalColor.b += lightStrenth;
-		originalColor.r += lightStrenth;
+		originalColor.g += lightStrength;
+		originalColor.b += lightStrength;
+		originalColor.r += lightStrength;
 		
 		return originalColor;
 	}
