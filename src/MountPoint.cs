@@ -14,7 +14,7 @@ public class MountPoint : MonoBehaviour
 	public GameObject puzzle;
 
 	private bool puzzleMatched;	// Czy użytkownik "zamontował" już interesujący Cię puzzle? (Jeśli tak, nie będzie już reakcji na trafienie w ten punkt) 
-	private bool isFlashing;	// Czy "miga" właśnie kawałek puzzli? 
+	private bool isFlashing;	// Czy "miga" właśnie lampa tego punktu? 
 	
 	private List<GameObject> objectsInTrigger;	// Wszystkie kawałki puzzli, które znajdują się w chwili obecnej w tym punkcie 
 	private DragRigidbody dragRigidbodyScript;	// Chwilowo przechowuje kawałek puzzli ostatnio przez użytkownika
